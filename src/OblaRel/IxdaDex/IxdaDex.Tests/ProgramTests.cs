@@ -14,7 +14,8 @@ namespace IxdaDex.Tests
             string s_deductions = Path.Combine(s_dir, "deductions.txt");
             File.WriteAllText(s_plans, "E1\t401\tAB1\nE2\t401\tZZ9\n");
             File.WriteAllText(s_deductions, "E1\tSMITH JOHN\t401\t123\t\t12.34\t20261201\tBW\tORG\t1000.50\t250.25\n"
-                                          + "E2\tDOE JANE\t402\t456\t789\t5\t20261201\tBW\tORG\n");
+                                          + "E2\tDOE JANE\t402\t456\t789\t5\t20261201\tBW\tORG\n"
+                                          + "E1\tSMITH JOHN\t401\t123\t\t-12.34\t20261201\tBW\tORG\n");
             StringWriter output = new StringWriter();
             TextWriter original = Console.Out;
             Console.SetOut(output);
@@ -28,7 +29,8 @@ namespace IxdaDex.Tests
             }
 
             Assert.Equal("SMITH JOHN                    E1        85  123    0001234 ORG    12507520261201BW      AB1" + Environment.NewLine
-                       + "DOE JANE                      E2        85  456C7890000500 ORG    00000020261201BW         " + Environment.NewLine,
+                       + "DOE JANE                      E2        85  456C7890000500 ORG    00000020261201BW         " + Environment.NewLine
+                       + "SMITH JOHN                    E1        85  123    0001234CORG    00000020261201BW      AB1" + Environment.NewLine,
                          output.ToString());
         }
     }

@@ -42,7 +42,7 @@ namespace IxdaDex
             {
                 s_Contribution_Indicator = " ";
             }
-            s_Credit_Indicator = "";            
+            s_Credit_Indicator = m_Amount < 0 ? "C" : "";            
             m_Covered_Earnings = 0;
 
         }
@@ -92,7 +92,7 @@ namespace IxdaDex
                                      "{17,-3}";     //plan_option
                
 
-            decimal m_amt_decimal = m_Amount * 100;
+            decimal m_amt_decimal = Math.Abs(m_Amount) * 100;
             decimal m_cov_decimal = m_Covered_Earnings * 100;
 
             return String.Format(s_format_string, s_Employee_Name, s_EmployeeID, "", s_Transaction_Sequence_Code
